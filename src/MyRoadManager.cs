@@ -1,0 +1,55 @@
+using UnityEngine;
+
+/// <summary>
+/// Recycles ten road tiles: the tile far behind the target moves ten tiles ahead.
+/// </summary>
+public class MyRoadManager : MonoBehaviour {
+	public Transform[] roadTiles;
+	public Transform target;
+	public int currRoadTile;
+	public int currRoadPos;
+	public int roadTileSize;
+	public float currTilePos;
+	
+	
+	public void  Start (){
+		// Lines all ten tiles up from this object, roadTileSize apart on z; roadTiles needs at
+		// least ten entries.
+		for(int i=0;i<10;i++){
+			var tmp = this.transform.position.x;
+			var spot = roadTiles[i].position;
+			spot.x = tmp;
+			roadTiles[i].position = spot;
+			
+			tmp = this.transform.position.y;
+			spot= roadTiles[i].position;
+			spot.y = tmp;
+			roadTiles[i].position = spot;
+	
+			
+			tmp = this.transform.position.z + (i*roadTileSize);
+			spot = roadTiles[i].position;
+			spot.z = tmp;
+			roadTiles[i].position = spot;
+		}
+	
+		currRoadPos = 2;
+	}  
+	public void  Update (){  
+		// Once the target is three tiles past the oldest tile, that tile jumps ten tile lengths
+		// forward.
+		if(target.transform.position.z>(roadTiles[currRoadPos-2].transform.position.z+(roadTileSize*3))){
+			currRoadPos++;
+			var tmp = roadTiles[currRoadPos-3].transform.position.z+(roadTileSize*10);
+			var spot = roadTiles[currRoadPos-3].transform.position;
+			spot.z = tmp;
+			roadTiles[currRoadPos-3].transform.position = spot;
+			
+		}
+		
+		// Wraps after index 9 has moved so the recycling restarts from tile 0.
+		if(currRoadPos> 11){
+			currRoadPos = 2;
+		}			
+	}
+}

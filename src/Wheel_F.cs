@@ -1,0 +1,27 @@
+using UnityEngine;
+
+public class Wheel_F : MonoBehaviour {
+
+
+
+    public float turnForce;
+
+	// Use this for initialization
+	void Start () {
+
+        
+	}
+	
+	// Update is called once per frame
+	void Update () {
+        
+        if (!MotoPhysics.crashed)
+        {
+            // Steering angle is device tilt times the inspector turnForce, and this local variable
+            // hides the field.
+            float turnForce = Input.acceleration.x * this.turnForce;
+            transform.localEulerAngles = new Vector3(transform.localEulerAngles.x, turnForce, transform.localEulerAngles.z);
+        }
+    
+	}
+}
