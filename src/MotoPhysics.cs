@@ -39,7 +39,7 @@ public class MotoPhysics : MonoBehaviour {
 
         // One touch accelerates, and only while under TopSpeed, with the rear wheel on the ground
         // and no crash.
-        if (Speed < TopSpeed && WheelGround == true && !crashed && Input.touchCount == 1)
+        if (Speed < TopSpeed && WheelGround == true && !AnimationControl1.crashed && Input.touchCount == 1)
         {         
             rigidbody.AddRelativeForce(0, 0, 1 * thrust * Time.deltaTime);
         }

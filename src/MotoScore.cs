@@ -22,6 +22,7 @@ public class MotoScore : MonoBehaviour {
     // Update is called once per frame
 	void Update () 
     {
+        PassCar();
 	}
 
 

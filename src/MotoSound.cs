@@ -17,7 +17,7 @@ public class MotoSound : MonoBehaviour {
 			
 	}
 	public void  Update (){
-			if(!MotoPhysics.crashed){
+			if(!AnimationControl1.crashed){
 				currSpeed = MotoPhysics.Speed;
 				topSpeed = MotoPhysics.TopSpeed;
 				

@@ -15,7 +15,7 @@ public class Wheel_F : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
         
-        if (!MotoPhysics.crashed)
+        if (!AnimationControl1.crashed)
         {
             // Steering angle is device tilt times the inspector turnForce, and this local variable
             // hides the field.
