@@ -98,7 +98,7 @@ public class GameTests {
 	public void LeanPicksItsClipBandAndTheStuntClipWins () {
 		Game.Run("load GameScene");
 		Game.Run("300 touch=1");
-		foreach ((string axis, string clip) in new[] { ("-0.375", "L1"), ("-0.75", "L2"), ("-1", "L3"), ("0.2", "idle"), ("0.375", "R1"), ("0.75", "R2"), ("1", "R3") }) {
+		foreach ((string axis, string clip) in new[] { ("-0.375", "L1"), ("-0.75", "L2"), ("-1", "L3"), ("0", "idle"), ("0.2", "idle"), ("0.375", "R1"), ("0.75", "R2"), ("1", "R3") }) {
 			Game.Run("1 axis=" + axis);
 			Assert.Equal(clip, Game.One<Animation>().playing);
 		}
@@ -112,9 +112,10 @@ public class GameTests {
 		Game.Run("load GameScene");
 		Game.Run("60 touch=1");
 		Transform wheel = Game.One<WheelRotate>().transform, ray = Game.One<WheelRender>().RayWheelFL;
-		Assert.True(Turn(wheel, "1 keys=w") > 0.1f);
-		Assert.True(Turn(wheel, "1 keys=s") < -0.1f);
-		Assert.True(Turn(wheel, "1") < -0.1f);
+		float step = (float)System.Math.Sin(50 * MotoPhysics.Speed / 60f * Mathf.Deg2Rad);
+		Assert.Equal(step, Turn(wheel, "1 keys=w"), 3);
+		Assert.Equal(-step, Turn(wheel, "1 keys=s"), 3);
+		Assert.Equal(-step, Turn(wheel, "1"), 3);
 		Assert.Equal(40, wheel.position.y, 3);
 		Assert.Equal(ray.position.z, wheel.position.z, 3);
 		Bike().position += new Vector3(0, 5, 0);
@@ -129,6 +130,8 @@ public class GameTests {
 		Game.Run("60 keys=u");
 		Assert.Equal(0, lookUp.localEulerAngles.x);
 		Game.Run("60 touch=1");
+		Game.Run("15 keys=u");
+		Assert.Equal(345, lookUp.localEulerAngles.x, 3);
 		Game.Run("60 keys=u");
 		Assert.Equal(315, lookUp.localEulerAngles.x, 3);
 		Game.Run("60");
@@ -177,6 +180,7 @@ public class GameTests {
 	public void SpawnGapHasAFloorOf50AndTwoLanesHaveTheirOwnSpeeds () {
 		Game.Run("load GameScene");
 		Game.Run("1");
+		Assert.Equal(99, Game.One<spawncars>().spawnDistance);
 		Bike().position += new Vector3(0, 0, 30000);
 		Game.Run("1");
 		Assert.Equal(50, Game.One<spawncars>().spawnDistance);
