@@ -111,16 +111,21 @@ public class GameTests {
 	public void WheelsSpinWithSpeedAndStickToTheGroundClampedAtStickPoint () {
 		Game.Run("load GameScene");
 		Game.Run("60 touch=1");
-		Transform wheel = Game.One<WheelRotate>().transform, ray = Game.One<WheelRender>().RayWheelFL;
+		Transform wheel = Game.One<WheelRotate>().transform;
+		WheelRender render = Game.One<WheelRender>();
+		Transform[] wheels = { render.RenderWheelFL, render.RenderWheelDL, render.RenderWheelFR, render.RenderWheelDR };
+		Transform[] rays = { render.RayWheelFL, render.RayWheelDL, render.RayWheelFR, render.RayWheelDR };
 		float step = (float)System.Math.Sin(50 * MotoPhysics.Speed / 60f * Mathf.Deg2Rad);
 		Assert.Equal(step, Turn(wheel, "1 keys=w"), 3);
 		Assert.Equal(-step, Turn(wheel, "1 keys=s"), 3);
 		Assert.Equal(-step, Turn(wheel, "1"), 3);
-		Assert.Equal(40, wheel.position.y, 3);
-		Assert.Equal(ray.position.z, wheel.position.z, 3);
+		for (int i = 0; i < 4; i++) {
+			Assert.Equal(40, wheels[i].position.y, 3);
+			Assert.Equal(rays[i].position.z, wheels[i].position.z, 3);
+		}
 		Bike().position += new Vector3(0, 5, 0);
 		Game.Run("30");
-		Assert.Equal(-0.4f, wheel.localPosition.y, 3);
+		Assert.All(wheels, w => Assert.Equal(-0.4f, w.localPosition.y, 3));
 	}
 
 	[Fact]
@@ -179,16 +184,15 @@ public class GameTests {
 	[Fact]
 	public void SpawnGapHasAFloorOf50AndTwoLanesHaveTheirOwnSpeeds () {
 		Game.Run("load GameScene");
-		Game.Run("1");
+		Transform fast = Car(393, 10).transform, plain = Car(397, 10).transform, slow = Car(401, 10).transform;
+		Game.Run("60");
+		Assert.Equal(13.15f, fast.position.z, 3);
+		Assert.Equal(13f, plain.position.z, 3);
+		Assert.Equal(12.85f, slow.position.z, 3);
 		Assert.Equal(99, Game.One<spawncars>().spawnDistance);
 		Bike().position += new Vector3(0, 0, 30000);
 		Game.Run("1");
 		Assert.Equal(50, Game.One<spawncars>().spawnDistance);
-		GameObject fast = Car(393, 10), plain = Car(397, 10), slow = Car(401, 10);
-		Game.Run("1");
-		Assert.Equal(3.15f, fast.GetComponent<movecarforward>().carSpeed);
-		Assert.Equal(3f, plain.GetComponent<movecarforward>().carSpeed);
-		Assert.Equal(2.85f, slow.GetComponent<movecarforward>().carSpeed);
 	}
 
 	[Fact]
@@ -230,6 +234,7 @@ public class GameTests {
 		Assert.True(crash.isPlaying);
 		Assert.Equal("crash", crash.clip.name);
 		Assert.Equal(1, crash.pitch);
+		Assert.False(crash.loop);
 		Assert.True(DeRes.fadeOut);
 		Game.Run("170");
 		Assert.Equal("GameScene", Scene.level);
@@ -246,6 +251,7 @@ public class GameTests {
 		new GameObject("wall").AddComponent<BoxCollider>().transform.position = Bike().position + new Vector3(0, 0, 1);
 		Game.Run("1");
 		Assert.True(Game.One<AnimationControl1>().audio.isPlaying);
+		Assert.False(Game.One<AnimationControl1>().audio.loop);
 		Game.Run("290");
 		Assert.Equal("GameScene", Scene.level);
 		Game.Run("20");
