@@ -30,6 +30,16 @@ public class GameTests {
 	}
 
 	/// <summary>
+	/// The level stays until just before the seconds are up, and is the menu just after.
+	/// </summary>
+	static void MenuLoadsAfter (int seconds) {
+		Game.Run((seconds * 60 - 10).ToString());
+		Assert.Equal("GameScene", Scene.level);
+		Game.Run("20");
+		Assert.Equal("MenuScene", Scene.level);
+	}
+
+	/// <summary>
 	/// A traffic car from the spawner's prefab, at lane x and dz ahead of the bike.
 	/// </summary>
 	static GameObject Car (float x, float dz) {
@@ -236,10 +246,7 @@ public class GameTests {
 		Assert.Equal(1, crash.pitch);
 		Assert.False(crash.loop);
 		Assert.True(DeRes.fadeOut);
-		Game.Run("170");
-		Assert.Equal("GameScene", Scene.level);
-		Game.Run("20");
-		Assert.Equal("MenuScene", Scene.level);
+		MenuLoadsAfter(3);
 	}
 
 	[Fact]
@@ -252,10 +259,7 @@ public class GameTests {
 		Game.Run("1");
 		Assert.True(Game.One<AnimationControl1>().audio.isPlaying);
 		Assert.False(Game.One<AnimationControl1>().audio.loop);
-		Game.Run("290");
-		Assert.Equal("GameScene", Scene.level);
-		Game.Run("20");
-		Assert.Equal("MenuScene", Scene.level);
+		MenuLoadsAfter(5);
 	}
 
 	[Fact]
