@@ -7,15 +7,30 @@ using Xunit;
 /// </summary>
 public class MenuTests {
 
-	[Fact]
-	public void MenuShowsTheScoreRaisesTheHighScoreFadesInAndPlaysMusic () {
+	/// <summary>
+	/// Shows the menu for one frame after a run that beats the high score by 1000, and returns that score.
+	/// </summary>
+	static int MenuAfterARecord () {
 		int score = PlayerPrefs.GetInt("HighScore", 0) + 1000;
 		MotoScore.playerScore = score;
 		Game.Run("load MenuScene");
-		Game.Run("30");
-		string digits = string.Join(" ", score.ToString().ToCharArray());
-		Assert.Equal("background " + digits, GameTests.Drawn(0, score.ToString().Length + 1));
-		Assert.Equal(digits, GameTests.Drawn(9, score.ToString().Length));
+		Game.Run("1");
+		return score;
+	}
+
+	/// <summary>
+	/// The digit images that the menu draws for a score.
+	/// </summary>
+	static string Digits (int score) {
+		return string.Join(" ", score.ToString().ToCharArray());
+	}
+
+	[Fact]
+	public void MenuShowsTheScoreRaisesTheHighScoreFadesInAndPlaysMusic () {
+		int score = MenuAfterARecord();
+		Game.Run("29");
+		Assert.Equal("background " + Digits(score), GameTests.Drawn(0, score.ToString().Length + 1));
+		Assert.Equal(Digits(score), GameTests.Drawn(9, score.ToString().Length));
 		Assert.Equal(score, PlayerPrefs.GetInt("HighScore", 0));
 		Assert.Equal("fade@0.50", Scene.drawn.Last());
 		Assert.All(Scene.All<AudioSource>(), music => Assert.True(music.enabled));
@@ -25,15 +40,12 @@ public class MenuTests {
 
 	[Fact]
 	public void HighScoreIsKeptWhenALowerScoreFollows () {
-		int high = PlayerPrefs.GetInt("HighScore", 0) + 1000;
-		MotoScore.playerScore = high;
-		Game.Run("load MenuScene");
-		Game.Run("1");
+		int high = MenuAfterARecord();
 		MotoScore.playerScore = 5;
 		Game.Run("load MenuScene");
 		Game.Run("1");
 		Assert.Equal("5 blank", GameTests.Drawn(1, 2));
-		Assert.Equal(string.Join(" ", high.ToString().ToCharArray()), GameTests.Drawn(9, high.ToString().Length));
+		Assert.Equal(Digits(high), GameTests.Drawn(9, high.ToString().Length));
 	}
 
 	[Fact]
