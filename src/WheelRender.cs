@@ -63,8 +63,8 @@ public class WheelRender : MonoBehaviour
 
         RaycastHit DLWtoGD = new RaycastHit();
 
-        // Casts along the FL ray transform's down direction.
-        if (Physics.Raycast(RayWheelDL.transform.position, -RayWheelFL.transform.up, out DLWtoGD, 999, CollideLayer))
+        // Casts along the DL ray transform's down direction.
+        if (Physics.Raycast(RayWheelDL.transform.position, -RayWheelDL.transform.up, out DLWtoGD, 999, CollideLayer))
         {
             DLWToGP = DLWtoGD.point;
         }
@@ -105,8 +105,8 @@ public class WheelRender : MonoBehaviour
 
         RaycastHit DRWtoGD = new RaycastHit();
 
-        // Casts along the FR ray transform's down direction.
-        if (Physics.Raycast(RayWheelDR.transform.position, -RayWheelFR.transform.up, out DRWtoGD, 999, CollideLayer))
+        // Casts along the DR ray transform's down direction.
+        if (Physics.Raycast(RayWheelDR.transform.position, -RayWheelDR.transform.up, out DRWtoGD, 999, CollideLayer))
         {
             DRWToGP = DRWtoGD.point;
         }

@@ -133,6 +133,11 @@ public class GameTests {
 			Assert.Equal(40, wheels[i].position.y, 3);
 			Assert.Equal(rays[i].position.z, wheels[i].position.z, 3);
 		}
+		rays[0].Rotate(30, 0, 0);
+		rays[2].Rotate(30, 0, 0);
+		Game.Run("1");
+		Assert.Equal(rays[1].position.z, wheels[1].position.z, 3);
+		Assert.Equal(rays[3].position.z, wheels[3].position.z, 3);
 		Bike().position += new Vector3(0, 5, 0);
 		Game.Run("30");
 		Assert.All(wheels, w => Assert.Equal(-0.4f, w.localPosition.y, 3));
