@@ -6,13 +6,13 @@ public class MotoRender : MonoBehaviour {
     
     // Body
     public float smoothPositionTime = 0.05f;
-    private float xVelocitx;
+    private float xVelocity;
     private float yVelocity;
-    private float zVelocitz;
+    private float zVelocity;
 
     public float smoothAngleTime = 0.1f;
-    private float xAnglex;
-    private float yAngley;
+    private float xAngleVelocity;
+    private float yAngleVelocity;
 
     // Angle of bias
     public static float AOB;
@@ -26,20 +26,20 @@ public class MotoRender : MonoBehaviour {
 
         // Each axis keeps its own velocity field, which SmoothDamp needs between frames.
         float newXposition = Mathf.SmoothDamp(transform.position.x,
-          targetMoto.position.x, ref xVelocitx, smoothPositionTime);
+          targetMoto.position.x, ref xVelocity, smoothPositionTime);
 
         float newYposition = Mathf.SmoothDamp(transform.position.y,
             targetMoto.position.y, ref yVelocity, smoothPositionTime);
 
         float newZposition = Mathf.SmoothDamp(transform.position.z,
-            targetMoto.position.z, ref zVelocitz, smoothPositionTime);
+            targetMoto.position.z, ref zVelocity, smoothPositionTime);
 
             transform.position = new Vector3(newXposition, newYposition, newZposition);
 
         // SmoothDampAngle handles the 359 to 0 wrap that plain SmoothDamp would swing through the
         // long way.
-        float newXangle = Mathf.SmoothDampAngle(transform.eulerAngles.x, targetMoto.eulerAngles.x, ref xAnglex, smoothAngleTime);
-        float newYangle = Mathf.SmoothDampAngle(transform.eulerAngles.y, targetMoto.eulerAngles.y, ref yAngley, smoothAngleTime);
+        float newXangle = Mathf.SmoothDampAngle(transform.eulerAngles.x, targetMoto.eulerAngles.x, ref xAngleVelocity, smoothAngleTime);
+        float newYangle = Mathf.SmoothDampAngle(transform.eulerAngles.y, targetMoto.eulerAngles.y, ref yAngleVelocity, smoothAngleTime);
 
         transform.localEulerAngles = new Vector3(newXangle, transform.localEulerAngles.y, transform.localEulerAngles.z);
         transform.localEulerAngles = new Vector3(transform.localEulerAngles.x, newYangle, transform.localEulerAngles.z);
