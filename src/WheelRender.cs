@@ -15,7 +15,7 @@ public class WheelRender : MonoBehaviour
 
     private Vector3 FLWToGP;
     private Vector3 DLWToGP;
-    private Vector3 FRWToGp;
+    private Vector3 FRWToGP;
     private Vector3 DRWToGP;
 
     /// <summary>
@@ -87,13 +87,13 @@ public class WheelRender : MonoBehaviour
         // The right wheels follow the same ground-then-clamp steps.
         if (Physics.Raycast(RayWheelFR.transform.position, -RayWheelFR.transform.up, out FRWtoGD, 999, CollideLayer))
         {
-            FRWToGp = FRWtoGD.point;
+            FRWToGP = FRWtoGD.point;
         }
 
 
         if (RenderWheelFR.transform.localPosition.y >= StickPoint)
         {
-            RenderWheelFR.position = FRWToGp;
+            RenderWheelFR.position = FRWToGP;
         }
 
         if (RenderWheelFR.transform.localPosition.y < StickPoint)
