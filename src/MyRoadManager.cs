@@ -16,20 +16,17 @@ public class MyRoadManager : MonoBehaviour {
 		// Lines all ten tiles up from this object, roadTileSize apart on z; roadTiles needs at
 		// least ten entries.
 		for(int i=0;i<10;i++){
-			var tmp = this.transform.position.x;
 			var spot = roadTiles[i].position;
-			spot.x = tmp;
+			spot.x = this.transform.position.x;
 			roadTiles[i].position = spot;
 			
-			tmp = this.transform.position.y;
 			spot= roadTiles[i].position;
-			spot.y = tmp;
+			spot.y = this.transform.position.y;
 			roadTiles[i].position = spot;
 	
 			
-			tmp = this.transform.position.z + (i*roadTileSize);
 			spot = roadTiles[i].position;
-			spot.z = tmp;
+			spot.z = this.transform.position.z + (i*roadTileSize);
 			roadTiles[i].position = spot;
 		}
 	
@@ -40,9 +37,8 @@ public class MyRoadManager : MonoBehaviour {
 		// forward.
 		if(target.transform.position.z>(roadTiles[currRoadPos-2].transform.position.z+(roadTileSize*3))){
 			currRoadPos++;
-			var tmp = roadTiles[currRoadPos-3].transform.position.z+(roadTileSize*10);
 			var spot = roadTiles[currRoadPos-3].transform.position;
-			spot.z = tmp;
+			spot.z = spot.z+(roadTileSize*10);
 			roadTiles[currRoadPos-3].transform.position = spot;
 			
 		}
