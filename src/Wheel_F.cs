@@ -17,10 +17,8 @@ public class Wheel_F : MonoBehaviour {
         
         if (!AnimationControl1.crashed)
         {
-            // Steering angle is device tilt times the inspector turnForce, and this local variable
-            // hides the field.
-            float turnForce = Input.acceleration.x * this.turnForce;
-            transform.localEulerAngles = new Vector3(transform.localEulerAngles.x, turnForce, transform.localEulerAngles.z);
+            // Steering angle is device tilt times the inspector turnForce.
+            transform.localEulerAngles = new Vector3(transform.localEulerAngles.x, Input.acceleration.x * turnForce, transform.localEulerAngles.z);
         }
     
 	}
