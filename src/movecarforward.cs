@@ -29,14 +29,13 @@ public class movecarforward : MonoBehaviour {
 	public void  Update (){
 		Component[] flareComponents;
 		int i;
-		int l;
 		if(transform.position.z-target.position.z>=300){
 		}else if(transform.position.z-target.position.z<=0){
 		}else{
 			flareComponents=GetComponentsInChildren(typeof(LensFlare));
 			// Flare brightness falls with distance ahead: 0.4 at the player, down to a floor of
 			// 0.15 from 250 ahead.
-			for (i=0,l=flareComponents.Length;i<l;i++){
+			for (i=0;i<flareComponents.Length;i++){
     			((LensFlare)flareComponents[i]).brightness=Mathf.Max(0.4f-((transform.position.z-target.position.z)/1000),0.15f);
     		}
 		}
